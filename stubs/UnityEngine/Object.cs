@@ -107,6 +107,7 @@ namespace UnityEngine
             var go = new GameObject(name) { activeSelf = activeSelf };
             map[this] = go;
             go.transform.CopyLocal(transform);
+            // The first component is always the transform, copied above.
             foreach (Component c in components.Skip(1))
                 map[c] = go.Attach((Component)c.Clone());
             foreach (Transform child in transform)
