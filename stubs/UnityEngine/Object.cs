@@ -106,6 +106,7 @@ namespace UnityEngine
         {
             var go = new GameObject(name) { activeSelf = activeSelf };
             map[this] = go;
+            map[transform] = go.transform;
             go.transform.CopyLocal(transform);
             // The first component is always the transform, copied above.
             foreach (Component c in components.Skip(1))
