@@ -128,7 +128,9 @@ public class GameTests
         Run("Audio PlaySound radar", "Audio PlaySound radar");
         Assert.Single(output.ToString().Split('\n'), l => l.Contains("plays radar once"));
 
-        Run("Audio PlayLoopSound radar 1", "wait 0.5", "Audio StopLoopSound", "wait 1");
+        Run("Audio PlayLoopSound radar 1", "wait 0.5");
+        Assert.False(player.loopSoundSource.isPlaying);
+        Run("Audio StopLoopSound", "wait 1");
         Assert.False(player.loopSoundSource.isPlaying);
         Run("Audio PlayLoopSound radar 1", "wait 1.1");
         Assert.True(player.loopSoundSource.isPlaying);
