@@ -22,6 +22,7 @@ public class BondAudioPlayer : MonoBehaviour
 
     private float delayedLoopPlay = 0;
     private AudioClip delayedLoopClip;
+    private string delayedLoopPostfix = string.Empty;
     private AudioClip delayedClip;
     private bool canStop = false;
 
@@ -43,7 +44,7 @@ public class BondAudioPlayer : MonoBehaviour
             if (delayedLoopPlay <= 0)
             {
                 delayedLoopPlay = 0;
-                PlayLoopSound(delayedLoopClip, 0, string.Empty);
+                PlayLoopSound(delayedLoopClip, 0, delayedLoopPostfix);
             }
         }
 	}
@@ -119,6 +120,7 @@ public class BondAudioPlayer : MonoBehaviour
                 {
                     delayedLoopPlay = delay;
                     delayedLoopClip = clip;
+                    delayedLoopPostfix = postfix;
                     canStop = true;
                 }
             }

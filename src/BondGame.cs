@@ -201,7 +201,7 @@ public class BondGame : MonoBehaviour {
     // Clear last toggle item.
     public void ClearLastToggleViewItem(ToggleViewItem toggleView)
     {
-        if (lastToggle = toggleView)
+        if (lastToggle == toggleView)
             lastToggle = null;
     }
 

@@ -103,6 +103,12 @@ public class GameTests
         Run(girls[1] + " EnabledItem", "wait 0.6");
         Assert.Equal(1, second.localScale.x);
         Assert.False(arrow.distContainer.activeSelf);
+
+        // Clearing with an item that is not the enlarged one keeps it, so the next tap still shrinks it.
+        Run(girls[0] + " EnabledItem");
+        BondGame.Instance.ClearLastToggleViewItem(second.GetComponent<ToggleViewItem>());
+        Run(girls[1] + " EnabledItem", "wait 0.6");
+        Assert.Equal(1, first.localScale.x);
     }
 
     [Fact]
