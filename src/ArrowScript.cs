@@ -5,8 +5,7 @@ using UnityEngine;
 /// </summary>
 public class ArrowScript : MonoBehaviour
 {
-    // Spelt as ToggleViewItem reads it.
-    public static ArrowScript Insatnce;
+    public static ArrowScript Instance;
 
     public Transform target;
 
@@ -17,7 +16,7 @@ public class ArrowScript : MonoBehaviour
 
     void Awake()
     {
-        Insatnce = this;
+        Instance = this;
     }
 
     void Update()

@@ -15,7 +15,7 @@ public class ToggleViewItem : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-	    AS = ArrowScript.Insatnce;
+	    AS = ArrowScript.Instance;
         BG = BondGame.Instance;
 
         itw = item.gameObject.GetComponent<TweenScale>();

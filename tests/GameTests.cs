@@ -87,7 +87,7 @@ public class GameTests
         Run("LevelSelect LoadLevel", "Game ToggleScan", "wait 4.2");
         string[] girls = Enumerable.Range(1, 4).Select(i => "GameScreen/Radar/Slot" + i + "/Marker(Clone)/Girl").Where(p => GameObject.Find(p)).ToArray();
         Transform first = GameObject.Find(girls[0]).transform, second = GameObject.Find(girls[1]).transform;
-        ArrowScript arrow = ArrowScript.Insatnce;
+        ArrowScript arrow = ArrowScript.Instance;
 
         Run(girls[0] + " EnabledItem", "wait 0.6");
         Assert.Equal(2, first.localScale.x);
